@@ -1,0 +1,28 @@
+using System;
+
+namespace ConsoleApplication2
+{
+	class Program
+	{
+		private static int tarai(int x, int y, int z)
+		{
+			if (x <= y) return y;
+			return tarai(tarai(x - 1, y, z),
+				tarai(y - 1, z, x),
+				tarai(z - 1, x, y));
+		}
+
+		static void Main(string[] args)
+		{
+			double begin, end;
+
+			DateTime Dtime = DateTime.Now;
+			begin = Dtime.Ticks;
+			Console.Out.WriteLine(tarai(12, 6, 0));
+			end = DateTime.Now.Ticks;
+			Console.WriteLine("Time:" + Math.Round((end- begin) / 10000000, 3) + "[s]");
+
+			Console.ReadLine();
+		}
+	}
+}

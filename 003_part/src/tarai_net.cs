@@ -1,0 +1,63 @@
+[System.Runtime.CompilerServices.CompilerGlobalScope]
+public class TaraiBenchmark : Microsoft.JScript.GlobalScope {
+    public static Microsoft.JScript.ScriptFunction TaraiFunction;
+    public static object atime;
+    public static object ztime;
+
+    public TaraiBenchmark(Microsoft.JScript.GlobalScope e) : base(e, e.engine) {
+        return;
+    }
+
+    public object Run() {
+        Microsoft.JScript.Import.JScriptImport("System", this.engine);
+        TaraiBenchmark.TaraiFunction = Microsoft.JScript.FunctionDeclaration.JScriptFunctionDeclaration(
+                        typeof(TaraiBenchmark).TypeHandle,
+                        "tarai",
+                        "tarai",
+                        new string[] {
+                          "x",
+                          "y",
+                          "z"
+                        },
+                        new Microsoft.JScript.JSLocalField[] {
+                          new Microsoft.JScript.JSLocalField("x", typeof(int).TypeHandle, 0),
+                          new Microsoft.JScript.JSLocalField("y", typeof(int).TypeHandle, 1),
+                          new Microsoft.JScript.JSLocalField("z", typeof(int).TypeHandle, 2),
+                          new Microsoft.JScript.JSLocalField("return value", typeof(double).TypeHandle, 3)
+                        },
+                        false,
+                        false,
+                        "function tarai(x:int,y:int,z:int){\r\n\tif(x<=y){\r\n\t\treturn y;\r\n\t}\r\n\telse{\r\n\t\treturn tarai(tarai(x-1,y,z),tarai(y-1,z,x),tarai(z-1,x,y));\r\n\t}\r\n}",
+                        null,
+                        this.engine);
+        Microsoft.JScript.LateBinding lateBinding_0 = new Microsoft.JScript.LateBinding("getTime");
+        Microsoft.JScript.LateBinding lateBinding_1 = new Microsoft.JScript.LateBinding("getTime");
+        Microsoft.JScript.NumericBinary numericBinary_0 = new Microsoft.JScript.NumericBinary(0x2f);
+        Microsoft.JScript.NumericBinary numericBinary_1 = new Microsoft.JScript.NumericBinary(0x41);
+        Microsoft.JScript.DateObject dateObject_0 = Microsoft.JScript.GlobalObject.Date.CreateInstance(new object[0]);
+        Microsoft.JScript.DateObject dateObject_1 = dateObject_0;
+        lateBinding_0.obj = dateObject_1;
+        object val = Microsoft.JScript.LateBinding.CallValue(dateObject_0, lateBinding_0.GetNonMissingValue(), new object[0], false, false, this.engine);
+        atime = val;
+        Microsoft.JScript.ScriptStream.WriteLine(Microsoft.JScript.Convert.ToString(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) this.engine.ScriptObjectStackTop()).GetDefaultThisObject(), this.engine, 12, 6, 0), true));
+        Microsoft.JScript.DateObject dateObject_2 = Microsoft.JScript.GlobalObject.Date.CreateInstance(new object[0]);
+        Microsoft.JScript.DateObject dateObject_3 = dateObject_2;
+        lateBinding_1.obj = dateObject_3;
+        object val2 = Microsoft.JScript.LateBinding.CallValue(dateObject_2, lateBinding_1.GetNonMissingValue(), new object[0], false, false, this.engine);
+        ztime = val2;
+        System.Console.WriteLine("Time:" + Microsoft.JScript.Convert.ToString(numericBinary_1.EvaluateNumericBinary(numericBinary_0.EvaluateNumericBinary(ztime, atime), 0x3e8), true) + "[s]");
+        System.Console.ReadLine();
+        return null;
+    }
+
+    [Microsoft.JScript.JSFunction(Microsoft.JScript.JSFunctionAttributeEnum.HasThisObject | Microsoft.JScript.JSFunctionAttributeEnum.HasEngine)]
+    public static double tarai(object obj, Microsoft.JScript.Vsa.VsaEngine e, int x, int y, int z) {
+        double d;
+        if (x <= y) {
+            d = y;
+        } else {
+            d = (double) checked(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, x - 1, y, z)), (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, y - 1, z, x)), (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, z - 1, x, y))));
+        }
+        return d;
+    }
+}
