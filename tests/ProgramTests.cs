@@ -29,6 +29,7 @@ public class ProgramTests
 
 	[Theory]
 	[InlineData("ConsoleApplication2", @"^Time:\d+(\.\d{1,3})?\[s\]$")]
+	[InlineData("Benchmark", @"^Time:\d{1,3}(,\d{3})*\.\d{3}\[s\]$")]
 	public void ProgramPrintsTaraiAndTimeThenReadsALine(string assemblyName, string timePattern)
 	{
 		var (lines, unread) = Run(assemblyName);
@@ -36,4 +37,11 @@ public class ProgramTests
 		Assert.Equal("", unread);
 	}
 
+	[Fact]
+	public void PhpDispatchStubReadsXYZFromTheFrameInOrder()
+	{
+		// tarai(3, 1, 2) is 2 and tarai(2, 3, 1) is 3; every other order of the frame's arguments misses one of them.
+		Assert.Equal(2, App.Benchmark.TaraiScript.tarai(null, new PHP.Core.PhpStack(null, 3, 1, 2)));
+		Assert.Equal(3, App.Benchmark.TaraiScript.tarai(null, new PHP.Core.PhpStack(null, 2, 3, 1)));
+	}
 }

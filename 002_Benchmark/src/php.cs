@@ -4,5 +4,5 @@ internal sealed class Program {
     static Program() {
     }
     [System.STAThread]
-    public static void Run(string[] args) => PHP.Core.ScriptContext.RunApplication(new PHP.Core.MainRoutineDelegate(App.Benchmark.TaraiScript.RunScript), "php.php", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location));
+    public static void Main(string[] args) => PHP.Core.ScriptContext.RunApplication(new PHP.Core.MainRoutineDelegate(App.Benchmark.TaraiScript.RunScript), "php.php", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location));
 }
