@@ -30,6 +30,7 @@ public class ProgramTests
 	[Theory]
 	[InlineData("ConsoleApplication2", @"^Time:\d+(\.\d{1,3})?\[s\]$")]
 	[InlineData("Benchmark", @"^Time:\d{1,3}(,\d{3})*\.\d{3}\[s\]$")]
+	[InlineData("tarai_net", @"^Time:\d+(\.\d{1,3})?\[s\]$")]
 	public void ProgramPrintsTaraiAndTimeThenReadsALine(string assemblyName, string timePattern)
 	{
 		var (lines, unread) = Run(assemblyName);
