@@ -11,17 +11,13 @@ namespace Microsoft.JScript {
     }
 
     public abstract class ScriptObject {
-        internal readonly ScriptObject Parent;
-
-        protected ScriptObject(ScriptObject parent) {
-            Parent = parent;
-        }
     }
 
     public class GlobalScope : ScriptObject, IActivationObject {
         public VsaEngine engine;
 
-        public GlobalScope(GlobalScope parent, VsaEngine engine) : base(parent) {
+        // The stand-in keeps no chain of scopes: the compiled script binds its names itself.
+        public GlobalScope(GlobalScope parent, VsaEngine engine) {
             this.engine = engine;
         }
 
@@ -40,15 +36,9 @@ namespace Microsoft.JScript {
         internal object Call(object thisob, object[] arguments) => Method.Invoke(Method.IsStatic ? null : thisob, arguments);
     }
 
+    // The compiled method keeps its locals itself, so the stand-in needs nothing of their description.
     public sealed class JSLocalField {
-        internal readonly string Name;
-        internal readonly RuntimeTypeHandle Type;
-        internal readonly int Slot;
-
         public JSLocalField(string name, RuntimeTypeHandle type, int slot) {
-            Name = name;
-            Type = type;
-            Slot = slot;
         }
     }
 
@@ -78,7 +68,7 @@ namespace Microsoft.JScript {
 
     public sealed class DateConstructor {
         // new Date(): the date of now, in whole milliseconds.
-        public DateObject CreateInstance(params object[] args) => new DateObject(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+        public DateObject CreateInstance(object[] args) => new DateObject(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
     }
 
     public static class GlobalObject {

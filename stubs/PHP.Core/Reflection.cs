@@ -10,27 +10,18 @@ namespace PHP.Core.Reflection {
     public class DTypeDesc {
     }
 
-    // Describes a routine: its attributes and the stub that calls it with a PhpStack.
+    // Describes a routine by the stub that calls it with a PhpStack.
     public sealed class PhpRoutineDesc {
-        internal readonly PhpMemberAttributes MemberAttributes;
         internal readonly RoutineDelegate Stub;
-        internal PurePhpFunction Function;
 
         public PhpRoutineDesc(PhpMemberAttributes memberAttributes, RoutineDelegate stub, bool isFunction) {
-            MemberAttributes = memberAttributes;
             Stub = stub;
         }
     }
 
-    // A function written in PHP: its name and the method that takes all its arguments, joined to its descriptor.
+    // A function written in PHP; the stand-in calls it only through its descriptor's stub, so it keeps nothing more.
     public sealed class PurePhpFunction {
-        internal readonly string Name;
-        internal readonly MethodInfo Method;
-
         public PurePhpFunction(PhpRoutineDesc routine, string name, MethodInfo method) {
-            Name = name;
-            Method = method;
-            routine.Function = this;
         }
     }
 }
