@@ -35,9 +35,7 @@ namespace PHP.Core {
             Console.Write(value is bool b ? (b ? "1" : "") : value is double d ? d.ToString("G14", CultureInfo.InvariantCulture) : System.Convert.ToString(value, CultureInfo.InvariantCulture));
         }
 
-        public object GetConstantValue(string name, string alternativeName) {
-            return constants.TryGetValue(name, out object value) || alternativeName != null && constants.TryGetValue(alternativeName, out value) ? value : null;
-        }
+        public object GetConstantValue(string name, string alternativeName) => constants.GetValueOrDefault(name);
 
         public void DeclareFunction(PhpRoutineDesc routine, string name) {
             functions[name] = routine;
