@@ -117,7 +117,7 @@ namespace Microsoft.JScript {
 
         public static double CheckIfDoubleIsInteger(double d) {
             if (d != Math.Truncate(d)) {
-                throw new InvalidCastException(d.ToString("R", CultureInfo.InvariantCulture) + " is not an integer");
+                throw new InvalidCastException(ToString(d, true) + " is not an integer");
             }
             return d;
         }
