@@ -16,11 +16,10 @@ namespace ConsoleApplication2
 		{
 			double begin, end;
 
-			DateTime Dtime = DateTime.Now;
-			begin = Dtime.Ticks;
+			begin = DateTime.Now.Ticks;
 			Console.Out.WriteLine(tarai(12, 6, 0));
 			end = DateTime.Now.Ticks;
-			Console.WriteLine("Time:" + Math.Round((end- begin) / 10000000, 3) + "[s]");
+			Console.WriteLine("Time:" + Math.Round((end - begin) / TimeSpan.TicksPerSecond, 3) + "[s]");
 
 			Console.ReadLine();
 		}
