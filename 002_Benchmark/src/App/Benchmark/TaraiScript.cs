@@ -54,11 +54,11 @@ namespace App.Benchmark
 		{
 			stack.CalleeName = "tarai";
 			global::PHP.Core.ScriptContext scriptContext = stack.Context;
-			object arg = stack.PeekValue(1);
-			object arg2 = stack.PeekValue(2);
-			object arg3 = stack.PeekValue(3);
+			object x = stack.PeekValue(1);
+			object y = stack.PeekValue(2);
+			object z = stack.PeekValue(3);
 			stack.RemoveFrame();
-			return tarai(scriptContext, arg, arg2, arg3);
+			return tarai(scriptContext, x, y, z);
 		}
 
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
