@@ -30,22 +30,18 @@ public class TaraiBenchmark : Microsoft.JScript.GlobalScope {
                         "function tarai(x:int,y:int,z:int){\r\n\tif(x<=y){\r\n\t\treturn y;\r\n\t}\r\n\telse{\r\n\t\treturn tarai(tarai(x-1,y,z),tarai(y-1,z,x),tarai(z-1,x,y));\r\n\t}\r\n}",
                         null,
                         this.engine);
-        Microsoft.JScript.LateBinding lateBinding_0 = new Microsoft.JScript.LateBinding("getTime");
-        Microsoft.JScript.LateBinding lateBinding_1 = new Microsoft.JScript.LateBinding("getTime");
-        Microsoft.JScript.NumericBinary numericBinary_0 = new Microsoft.JScript.NumericBinary(0x2f);
-        Microsoft.JScript.NumericBinary numericBinary_1 = new Microsoft.JScript.NumericBinary(0x41);
-        Microsoft.JScript.DateObject dateObject_0 = Microsoft.JScript.GlobalObject.Date.CreateInstance(new object[0]);
-        Microsoft.JScript.DateObject dateObject_1 = dateObject_0;
-        lateBinding_0.obj = dateObject_1;
-        object val = Microsoft.JScript.LateBinding.CallValue(dateObject_0, lateBinding_0.GetNonMissingValue(), new object[0], false, false, this.engine);
-        atime = val;
+        Microsoft.JScript.LateBinding startGetTime = new Microsoft.JScript.LateBinding("getTime");
+        Microsoft.JScript.LateBinding endGetTime = new Microsoft.JScript.LateBinding("getTime");
+        Microsoft.JScript.NumericBinary minus = new Microsoft.JScript.NumericBinary(0x2f);
+        Microsoft.JScript.NumericBinary divide = new Microsoft.JScript.NumericBinary(0x41);
+        Microsoft.JScript.DateObject startDate = Microsoft.JScript.GlobalObject.Date.CreateInstance(new object[0]);
+        startGetTime.obj = startDate;
+        atime = Microsoft.JScript.LateBinding.CallValue(startDate, startGetTime.GetNonMissingValue(), new object[0], false, false, this.engine);
         Microsoft.JScript.ScriptStream.WriteLine(Microsoft.JScript.Convert.ToString(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) this.engine.ScriptObjectStackTop()).GetDefaultThisObject(), this.engine, 12, 6, 0), true));
-        Microsoft.JScript.DateObject dateObject_2 = Microsoft.JScript.GlobalObject.Date.CreateInstance(new object[0]);
-        Microsoft.JScript.DateObject dateObject_3 = dateObject_2;
-        lateBinding_1.obj = dateObject_3;
-        object val2 = Microsoft.JScript.LateBinding.CallValue(dateObject_2, lateBinding_1.GetNonMissingValue(), new object[0], false, false, this.engine);
-        ztime = val2;
-        System.Console.WriteLine("Time:" + Microsoft.JScript.Convert.ToString(numericBinary_1.EvaluateNumericBinary(numericBinary_0.EvaluateNumericBinary(ztime, atime), 0x3e8), true) + "[s]");
+        Microsoft.JScript.DateObject endDate = Microsoft.JScript.GlobalObject.Date.CreateInstance(new object[0]);
+        endGetTime.obj = endDate;
+        ztime = Microsoft.JScript.LateBinding.CallValue(endDate, endGetTime.GetNonMissingValue(), new object[0], false, false, this.engine);
+        System.Console.WriteLine("Time:" + Microsoft.JScript.Convert.ToString(divide.EvaluateNumericBinary(minus.EvaluateNumericBinary(ztime, atime), 0x3e8), true) + "[s]");
         System.Console.ReadLine();
         return null;
     }
