@@ -5,7 +5,6 @@ public class TaraiBenchmark : Microsoft.JScript.GlobalScope {
     public static object ztime;
 
     public TaraiBenchmark(Microsoft.JScript.GlobalScope e) : base(e, e.engine) {
-        return;
     }
 
     public object Run() {
@@ -41,7 +40,7 @@ public class TaraiBenchmark : Microsoft.JScript.GlobalScope {
         Microsoft.JScript.DateObject endDate = Microsoft.JScript.GlobalObject.Date.CreateInstance(new object[0]);
         endGetTime.obj = endDate;
         ztime = Microsoft.JScript.LateBinding.CallValue(endDate, endGetTime.GetNonMissingValue(), new object[0], false, false, this.engine);
-        System.Console.WriteLine("Time:" + Microsoft.JScript.Convert.ToString(divide.EvaluateNumericBinary(minus.EvaluateNumericBinary(ztime, atime), 0x3e8), true) + "[s]");
+        System.Console.WriteLine("Time:" + Microsoft.JScript.Convert.ToString(divide.EvaluateNumericBinary(minus.EvaluateNumericBinary(ztime, atime), 1000), true) + "[s]");
         System.Console.ReadLine();
         return null;
     }
@@ -52,7 +51,7 @@ public class TaraiBenchmark : Microsoft.JScript.GlobalScope {
         if (x <= y) {
             d = y;
         } else {
-            d = (double) checked(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, x - 1, y, z)), (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, y - 1, z, x)), (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, z - 1, x, y))));
+            d = checked(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, x - 1, y, z)), (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, y - 1, z, x)), (int) Microsoft.JScript.Convert.CheckIfDoubleIsInteger(TaraiBenchmark.tarai(((Microsoft.JScript.IActivationObject) e.ScriptObjectStackTop()).GetDefaultThisObject(), e, z - 1, x, y))));
         }
         return d;
     }
